@@ -131,7 +131,6 @@ public class CanvasManagment : MonoBehaviour
     {
         MyRect = GetComponent<RectTransform>();
         MyCanvas = this;
-        PlayerPrefs.DeleteAll();
 
         {
             if (CurrentScene == MyScene.Mainmenu)
@@ -151,6 +150,7 @@ public class CanvasManagment : MonoBehaviour
             }
             else if (CurrentScene == MyScene.Loading)
             {
+                Time.timeScale = 1;
                 Heyzap.HZIncentivizedAd.Fetch();
                 // Navigation moves by build index, so the scenes must stay in this order in the
                 // build settings.

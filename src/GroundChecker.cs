@@ -25,8 +25,8 @@ public class GroundChecker : MonoBehaviour
             terrin = false;
             transform.root.GetComponent<Animator>().SetBool("Grounded", false);
         }
-        // Vector3.forward is world-space, not the character's facing. This result is set last, so
-        // it decides Grounded each frame.
+        // Vector3.forward is world-space, not the character's facing. A building ahead sets
+        // Grounded; with none, Grounded keeps what the ground ray found.
         if (Physics.Raycast(transform.position, Vector3.forward, out hit, 1f))
         {
             Building = true;
@@ -36,7 +36,7 @@ public class GroundChecker : MonoBehaviour
         else
         {
             Building = false;
-            transform.root.GetComponent<Animator>().SetBool("Grounded", false);
+            transform.root.GetComponent<Animator>().SetBool("Grounded", terrin);
         }
     }
 }

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EnmyAI : MonoBehaviour
+{
+    public float Power;
+}
