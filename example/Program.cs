@@ -77,7 +77,13 @@ static void Run(string[] w)
         Console.WriteLine("unknown command or method: " + w[0]);
         return;
     }
-    object[] args = m.GetParameters().Select((p, i) => p.ParameterType == typeof(int) ? (object)int.Parse(w[i + 1]) : w[i + 1]).ToArray();
+    ParameterInfo[] ps = m.GetParameters();
+    if (w.Length <= ps.Length)
+    {
+        Console.WriteLine(w[0] + " takes " + string.Join(", ", ps.Select(p => p.ParameterType.Name + " " + p.Name)));
+        return;
+    }
+    object[] args = ps.Select((p, i) => p.ParameterType == typeof(int) ? (object)int.Parse(w[i + 1]) : w[i + 1]).ToArray();
     m.Invoke(CanvasManagment.MyCanvas, args);
 }
 

@@ -157,6 +157,7 @@ public class GameTests
         Go(4);
         C.GamePlay_YouWin(0);
         Assert.Equal(1000, CanvasManagment.CurrentCash);
+        Assert.True(C.GetComponent<AudioSource>().Paused);
         Assert.Equal(1, PlayerPrefs.GetInt("LockedLevel"));
         C.GamePlay_YouWin(0);
         Assert.Equal(1, PlayerPrefs.GetInt("LockedLevel"));
