@@ -213,8 +213,8 @@ public class CanvasManagment : MonoBehaviour
     public void LevelSelection_LevelLocks()
     {
         // The bound is inclusive, so levels 0 through LockedLevel are opened; with LockedLevel 2,
-        // Locks[0], Locks[1] and Locks[2] are hidden. Locks needs more than LockedLevel entries.
-        for (int i = 0; i <= PlayerPrefs.GetInt("LockedLevel"); i++)
+        // Locks[0], Locks[1] and Locks[2] are hidden. Once the last level is won all are hidden.
+        for (int i = 0; i <= PlayerPrefs.GetInt("LockedLevel") && i < LevelSelecion.Locks.Length; i++)
         {
             LevelSelecion.Locks[i].SetActive(false);
 
@@ -282,8 +282,8 @@ public class CanvasManagment : MonoBehaviour
         {
             PlayerSelection.SelectButton.GetComponent<Button>().interactable = false;
             PlayerSelection.CoomingSoonBanner.SetActive(true);
-            PlayerSelection.PurchaseBanner.SetActive(true);
-            PlayerSelection.PurchaseButton.SetActive(true);
+            PlayerSelection.PurchaseBanner.SetActive(false);
+            PlayerSelection.PurchaseButton.SetActive(false);
         }
             
 

@@ -5,6 +5,7 @@ public class TouchInput : MonoBehaviour {
 	public static float xValue; 
 	public static float yValue;
 	private int MyTouch;
+	private int MyFinger;
 	void Start () {
 		MyTouch=-1;
 	}
@@ -19,6 +20,7 @@ public class TouchInput : MonoBehaviour {
 						if(Input.GetTouch(i).position.x <850)
 						{
 							MyTouch=i;
+							MyFinger=Input.GetTouch(i).fingerId;
 						}
 					}
 				}
@@ -26,7 +28,9 @@ public class TouchInput : MonoBehaviour {
 		}
 		if(MyTouch!=-1)
 		{
-			if(Input.GetTouch(MyTouch).phase==TouchPhase.Ended)
+			// Indices shift when a lower touch lifts, so the tracked finger is found again by its id.
+			MyTouch=System.Array.FindIndex(Input.touches, t => t.fingerId==MyFinger);
+			if(MyTouch==-1 || Input.GetTouch(MyTouch).phase==TouchPhase.Ended || Input.GetTouch(MyTouch).phase==TouchPhase.Canceled)
 			{
 				MyTouch=-1;
 			}

@@ -85,6 +85,12 @@ public class GameTests
         Go(1);
         Assert.Equal(500, CanvasManagment.CurrentCash);
         Assert.False(C.PlayerSelection.Players[1].Locked);
+
+        CanvasManagment.CurrentPlayer = 2;
+        Go(1);
+        Assert.True(On("CoomingSoonBanner"));
+        Assert.False(On("PurchaseButton"));
+        Assert.False(On("PurchaseBanner"));
     }
 
     [Fact]
@@ -116,6 +122,11 @@ public class GameTests
         Frames(1);
         Assert.Equal(3, CanvasManagment.CurrentLevel);
         Assert.Equal(3, Application.loadedLevel);
+
+        Go(2);
+        PlayerPrefs.SetInt("LockedLevel", 5);
+        C.LevelSelection_LevelLocks();
+        Assert.All(C.LevelSelecion.Locks, l => Assert.False(l.activeSelf));
     }
 
     [Fact]
@@ -214,6 +225,17 @@ public class GameTests
         Frames(1);
         Assert.Equal(0, TouchInput.xValue);
         Assert.Equal(0, TouchInput.yValue);
+
+        Input.touches = new[] { new Touch { fingerId = 0, phase = TouchPhase.Began, position = new Vector2(100, 50) },
+            new Touch { fingerId = 1, phase = TouchPhase.Began, position = new Vector2(500, 50), deltaPosition = new Vector2(5, 6) } };
+        Frames(1);
+        Assert.Equal(5, TouchInput.xValue);
+        Input.touches = new[] { new Touch { fingerId = 1, phase = TouchPhase.Moved, deltaPosition = new Vector2(7, 8) } };
+        Frames(1);
+        Assert.Equal(7, TouchInput.xValue);
+        Input.touches[0].phase = TouchPhase.Canceled;
+        Frames(1);
+        Assert.Equal(0, TouchInput.xValue);
     }
 
     [Fact]
